@@ -1,0 +1,117 @@
+// The example host: does Unity's part for the game's scripts. It gives the stand-in a builder for each
+// level, steps frames (in real time when asked, so the scripts' DateTime.Now checks see the time
+// pass) and turns command lines into clicks, keys and waits.
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+
+public class Host
+{
+	const string commands = "commands: click TAG | key space | wait S | show TAG | prefs | quit";
+	readonly TextWriter output;
+	readonly bool realTime;
+	readonly Stopwatch clock = Stopwatch.StartNew();
+	long frames;
+
+	/// <summary>A fresh engine, with nothing stored, and the builders of the levels.</summary>
+	public Host(TextWriter output, bool realTime)
+	{
+		this.output = output;
+		this.realTime = realTime;
+		Engine.Reset();
+		PlayerPrefs.DeleteAll();
+		Levels.Register();
+	}
+
+	/// <summary>Loads the level and runs its first frame, where its scripts start.</summary>
+	public void Load(int level)
+	{
+		Application.LoadLevel(level);
+		Frame();
+		Frame();
+	}
+
+	public void Frame()
+	{
+		Engine.Step();
+		if (!realTime) return;
+		long ahead = ++frames * 20 - clock.ElapsedMilliseconds;
+		if (ahead > 0) Thread.Sleep((int)ahead);
+	}
+
+	public void Wait(float seconds)
+	{
+		for (int i = 0; i < Math.Round(seconds / Engine.frameTime); i++) Frame();
+	}
+
+	/// <summary>The mouse goes to the target's screen point: one frame with the button down, one with it up.</summary>
+	public void Click(GameObject target)
+	{
+		Input.mousePosition = Camera.main.WorldToScreenPoint(target.transform.position);
+		Input.mouseButtonDown = true;
+		Frame();
+		Input.mouseButtonUp = true;
+		Frame();
+	}
+
+	/// <summary>Runs one command line and prints the status; false once the game quits.</summary>
+	public bool Run(string line)
+	{
+		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		switch ((words.FirstOrDefault(), words.Length))
+		{
+			case ("click", 2):
+				var target = Engine.all.FirstOrDefault(o => o.tag == words[1] && o.activeInHierarchy && OnScreen(o));
+				if (target) Click(target);
+				else output.WriteLine($"nothing tagged {words[1]} on screen");
+				break;
+			case ("key", 2) when Enum.TryParse(words[1], true, out KeyCode key):
+				Input.keyDown = key;
+				Frame();
+				break;
+			case ("wait", 2) when float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
+				Wait(seconds);
+				break;
+			case ("show", 2):
+				foreach (var o in Engine.all.Where(o => o.tag == words[1]))
+					output.WriteLine(FormattableString.Invariant($"{o.name} ({o.transform.position.x:F2}, {o.transform.position.y:F2}, {o.transform.position.z:F2}) {(o.activeInHierarchy ? "active" : "inactive")} texture={o.renderer?.material.mainTexture?.name ?? "-"}"));
+				break;
+			case ("prefs", 1):
+				output.WriteLine("prefs: " + List(PlayerPrefs.all.Select(p => $"{p.Key}={p.Value}"), " "));
+				break;
+			case ("quit", 1):
+				Application.Quit();
+				break;
+			default:
+				output.WriteLine(commands);
+				break;
+		}
+		if (Application.quitCalled)
+		{
+			output.WriteLine("quit");
+			return false;
+		}
+		output.WriteLine(Status());
+		return true;
+	}
+
+	static bool OnScreen(GameObject target)
+	{
+		var point = Camera.main.WorldToScreenPoint(target.transform.position);
+		return point.x >= 0 && point.x <= Screen.width && point.y >= 0 && point.y <= Screen.height;
+	}
+
+	public string Status()
+	{
+		var playing = Engine.all.Where(o => o.audio?.isPlaying == true).Select(o => o.name);
+		var texts = Engine.labels.Concat(Engine.all.Where(o => o.activeInHierarchy && o.GetComponent<GUIText>()).Select(o => o.GetComponent<GUIText>().text));
+		return FormattableString.Invariant($"level {Application.loadedLevel} | timeScale {Time.timeScale} | playing: {List(playing, ", ")} | text: {List(texts, " / ")}");
+	}
+
+	static string List(System.Collections.Generic.IEnumerable<string> items, string separator) =>
+		items.Any() ? string.Join(separator, items) : "-";
+}
