@@ -7,6 +7,7 @@ public static class Levels
 	public static void Register()
 	{
 		Engine.levels[0] = Menu;
+		Engine.levels[1] = Themes;
 	}
 
 	/// <summary>Level 0: the menu buttons, the settings and developer panels, and StartGame.</summary>
@@ -28,6 +29,17 @@ public static class Levels
 		var menu = Textured(Make("Menu", null, 0, 0, 0).AddComponent<StartGame>());
 		menu.Setting_Box = settingBox.transform;
 		menu.Developer_Box = developerBox.transform;
+	}
+
+	/// <summary>Level 1: six slides, next and prev in front of them, and ChooseTheme.</summary>
+	static void Themes()
+	{
+		MainCamera().AddComponent<AudioSource>();
+		var slides = new GameObject[6];
+		for (int i = 0; i < 6; i++) slides[i] = Button("Theme" + (i + 1), 0, 0, 0, 8, 5);
+		Button("next", 7, -3.5f, -1, 2, 1);
+		Button("prev", -7, -3.5f, -1, 2, 1);
+		Textured(Make("Themes", null, 0, 0, 0).AddComponent<ChooseTheme>()).Slides = slides;
 	}
 
 	static GameObject MainCamera()
