@@ -8,6 +8,7 @@ public static class Levels
 	{
 		Engine.levels[0] = Menu;
 		Engine.levels[1] = Themes;
+		Engine.levels[2] = Run;
 	}
 
 	/// <summary>Level 0: the menu buttons, the settings and developer panels, and StartGame.</summary>
@@ -40,6 +41,87 @@ public static class Levels
 		Button("next", 7, -3.5f, -1, 2, 1);
 		Button("prev", -7, -3.5f, -1, 2, 1);
 		Textured(Make("Themes", null, 0, 0, 0).AddComponent<ChooseTheme>()).Slides = slides;
+	}
+
+	/// <summary>
+	/// Level 2: the camera with the run's scripts and, going with it, the buttons, the ground and the
+	/// spawners; the backgrounds, the 27 walls, the robot, the pickup sounds and the prefabs.
+	/// </summary>
+	static void Run()
+	{
+		var camera = MainCamera();
+		camera.AddComponent<AudioSource>();
+		var runner = Textured(camera.AddComponent<CameraRunnerScript>());
+		camera.AddComponent<HUDScript>();
+		var view = camera.transform;
+		var scroll = Make("Backgrounds", null, 0, 0, 0).AddComponent<BGScroll>();
+		scroll.bgScroll1 = runner.bg1 = Make("Background1", null, 0, 0, 5);
+		scroll.bgScroll2 = runner.bg2 = Make("Background2", null, 22, 0, 5);
+		scroll.ceiling1 = Make("Ceiling", null, 0, 5, 0);
+		scroll.cameraX = view;
+		scroll.scrollSpeed = 2;
+		foreach (var background in new[] { runner.bg1, runner.bg2, scroll.ceiling1 }) background.AddComponent<Renderer>();
+		foreach (var theme in new[] { "f", "d", "s" })
+			for (int i = 1; i <= 9; i++) Make($"wall{i}_{theme}", $"wall{i}_{theme}", i * 4 - 20, -3.5f, 1).AddComponent<Renderer>();
+
+		Button("taptostart", 0, 0, 9, 8, 3, view);
+		Button("pause", 7.5f, 4, 11, 1, 1, view);
+		Button("play", 7.5f, 4, 12, 1, 1, view);
+		var ground = Make("Ground", null, 0, -3, 10, view);
+		ground.layer = 8;
+		ground.AddComponent<Collider2D>().size = new Vector2(100, 1);
+		GameObject snow = Obstacle("Rock_Snow"), desert = Obstacle("Rock_Desert"), forest = Obstacle("Rock_Forest");
+		var lanes = new GameObject[3];
+		for (int i = 0; i < 3; i++) lanes[i] = Make("ObstacleSpawner" + (i + 1), null, 30 + 4 * i, -2, 10, view);
+		foreach (var lane in lanes)
+		{
+			var spawn = lane.AddComponent<SpawnScript>();
+			spawn.ground_spawn = lanes;
+			spawn.obj = new[] { snow };
+			spawn.obj_desert = new[] { desert };
+			spawn.obj_forest = new[] { forest };
+		}
+		GameObject bonus = Pickup("Powerup"), penalty = Pickup("Powerdown"), coin = Pickup("Coin");
+		bonus.AddComponent<PowerupScript>().coinEffect = Engine.Prefab("PlusEffect").transform;
+		penalty.AddComponent<PowerdownScript>().coinEffect2 = Engine.Prefab("MinusEffect").transform;
+		coin.AddComponent<CoinParticleEffect>().coinEffect = Engine.Prefab("CoinEffect").transform;
+		Make("PowerSpawner", null, 26, -1.5f, 10, view).AddComponent<SpawnPower>().obj_power = new[] { bonus, penalty, coin };
+
+		var robot = Make("Character", "Player", 0, -1.5f, 0);
+		robot.AddComponent<Collider2D>().size = new Vector2(1, 2);
+		robot.AddComponent<Rigidbody2D>();
+		robot.AddComponent<Animator>();
+		var controller = robot.AddComponent<RobotControllerScript>();
+		controller.grounCheck = Make("GroundCheck", null, 0, -1, 0, robot.transform).transform;
+		controller.whatIsGround = new LayerMask { value = 1 << ground.layer };
+		runner.player = robot.transform;
+		Make("CoinPlusSound", "coinplus", 0, 0, 0).AddComponent<AudioSource>();
+		Make("CoinMinusSound", null, 0, 0, 0).AddComponent<AudioSource>();
+	}
+
+	/// <summary>A prefab that ends the run when the robot touches it: a trigger with the crash sound.</summary>
+	static GameObject Obstacle(string name)
+	{
+		var obstacle = Trigger(name);
+		obstacle.AddComponent<DestroyerScript>();
+		obstacle.AddComponent<AudioSource>();
+		return obstacle;
+	}
+
+	/// <summary>A pickup prefab: a trigger with a kinematic body, so that an obstacle removes it.</summary>
+	static GameObject Pickup(string name)
+	{
+		var pickup = Trigger(name);
+		pickup.AddComponent<Rigidbody2D>().isKinematic = true;
+		return pickup;
+	}
+
+	static GameObject Trigger(string name)
+	{
+		var prefab = Engine.Prefab(name);
+		prefab.AddComponent<Collider2D>().isTrigger = true;
+		prefab.AddComponent<Renderer>();
+		return prefab;
 	}
 
 	static GameObject MainCamera()

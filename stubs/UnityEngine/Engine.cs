@@ -51,6 +51,7 @@ namespace UnityEngine
 			Time.deltaTime = 0;
 			Application.loadedLevel = 0;
 			Application.quitCalled = false;
+			Application.platform = RuntimePlatform.LinuxPlayer;
 			Input.mousePosition = default;
 			Input.Clear();
 		}
