@@ -11,10 +11,11 @@ using UnityEngine;
 
 public class Host
 {
-	const string commands = "commands: click TAG | key space | wait S | show TAG | prefs | quit";
+	const string commands = "commands: click TAG | key space | wait S | show TAG | prefs | swipe DX DY | quit";
 	readonly TextWriter output;
 	readonly bool realTime;
 	readonly Stopwatch clock = Stopwatch.StartNew();
+	readonly SwipeTouch swipeTouch = new SwipeTouch();
 	long frames;
 
 	/// <summary>A fresh engine, with nothing stored, and the builders of the levels.</summary>
@@ -58,6 +59,25 @@ public class Host
 		Frame();
 	}
 
+	/// <summary>
+	/// One touch from the screen's centre to DX, DY pixels away, ended the given seconds later; SwipeTouch.Swipe()
+	/// is called on each of its frames, and what it gives on the last is returned.
+	/// </summary>
+	public string Swipe(float dx, float dy, float seconds)
+	{
+		string swiped = "";
+		int frames = (int)Math.Round(seconds / Engine.frameTime);
+		for (int i = 0; i <= frames; i++)
+		{
+			var phase = i == 0 ? TouchPhase.Began : i == frames ? TouchPhase.Ended : TouchPhase.Moved;
+			var position = new Vector2(Screen.width / 2f + dx * i / frames, Screen.height / 2f + dy * i / frames);
+			Input.touches = new[] { new Touch { phase = phase, position = position } };
+			swiped = swipeTouch.Swipe();
+			Frame();
+		}
+		return swiped;
+	}
+
 	/// <summary>Runs one command line and prints the status; false once the game quits.</summary>
 	public bool Run(string line)
 	{
@@ -82,6 +102,11 @@ public class Host
 				break;
 			case ("prefs", 1):
 				output.WriteLine("prefs: " + List(PlayerPrefs.all.Select(p => $"{p.Key}={p.Value}"), " "));
+				break;
+			case ("swipe", 3) when float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float dx)
+				&& float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float dy):
+				string swiped = Swipe(dx, dy, 0.2f);
+				output.WriteLine("swipe: " + (swiped == "" ? "-" : swiped));
 				break;
 			case ("quit", 1):
 				Application.Quit();

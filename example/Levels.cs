@@ -9,6 +9,7 @@ public static class Levels
 		Engine.levels[0] = Menu;
 		Engine.levels[1] = Themes;
 		Engine.levels[2] = Run;
+		Engine.levels[3] = GameOver;
 	}
 
 	/// <summary>Level 0: the menu buttons, the settings and developer panels, and StartGame.</summary>
@@ -97,6 +98,18 @@ public static class Levels
 		runner.player = robot.transform;
 		Make("CoinPlusSound", "coinplus", 0, 0, 0).AddComponent<AudioSource>();
 		Make("CoinMinusSound", null, 0, 0, 0).AddComponent<AudioSource>();
+	}
+
+	/// <summary>Level 3: the score texts, retry and exit, and GameOverScript.</summary>
+	static void GameOver()
+	{
+		MainCamera().AddComponent<AudioSource>();
+		Make("myMusic", null, 0, 0, 0).AddComponent<AudioSource>();
+		var gameOver = Textured(Make("GameOver", null, 0, 0, 0).AddComponent<GameOverScript>());
+		gameOver.Score = Make("Score", null, 0, 1, 0).AddComponent<GUIText>();
+		gameOver.highScore = Make("HighScore", null, 0, 0, 0).AddComponent<GUIText>();
+		Button("retry", -3, -2, -1, 3, 1);
+		Button("exit", 3, -2, -1, 3, 1);
 	}
 
 	/// <summary>A prefab that ends the run when the robot touches it: a trigger with the crash sound.</summary>
