@@ -16,7 +16,6 @@ public class Host
 	readonly bool realTime;
 	readonly Stopwatch clock = Stopwatch.StartNew();
 	readonly SwipeTouch swipeTouch = new SwipeTouch();
-	long frames;
 
 	/// <summary>A fresh engine, with nothing stored, and the builders of the levels.</summary>
 	public Host(TextWriter output, bool realTime)
@@ -40,8 +39,9 @@ public class Host
 	{
 		Engine.Step();
 		if (!realTime) return;
-		long ahead = ++frames * 20 - clock.ElapsedMilliseconds;
-		if (ahead > 0) Thread.Sleep((int)ahead);
+		long left = 20 - clock.ElapsedMilliseconds;
+		if (left > 0) Thread.Sleep((int)left);
+		clock.Restart();
 	}
 
 	public void Wait(float seconds)
