@@ -4,6 +4,15 @@ using static Play;
 
 public class MenuTests
 {
+	/// <summary>The menu with the settings panel slid in.</summary>
+	static Host SettingsOpen()
+	{
+		var host = Level(0);
+		host.Run("click setting");
+		host.Wait(1);
+		return host;
+	}
+
 	[Fact]
 	public void First_run_switches_music_and_sound_on_and_keeps_the_high_score()
 	{
@@ -17,9 +26,7 @@ public class MenuTests
 	[Fact]
 	public void Music_box_flips_its_image_stores_the_setting_and_stops_or_plays_the_music()
 	{
-		var host = Level(0);
-		host.Run("click setting");
-		host.Wait(1);
+		var host = SettingsOpen();
 
 		host.Run("click check_music");
 		Assert.Equal(("unchkImage", 0, "no"), (Texture("check_music"), PlayerPrefs.GetInt("muteMusic"), PlayerPrefs.GetString("ifFirstTime")));
@@ -33,9 +40,7 @@ public class MenuTests
 	[Fact]
 	public void Sound_box_flips_its_image_and_stores_the_setting()
 	{
-		var host = Level(0);
-		host.Run("click setting");
-		host.Wait(1);
+		var host = SettingsOpen();
 
 		host.Run("click check_sound");
 		Assert.Equal(("unchkImage", 0), (Texture("check_sound"), PlayerPrefs.GetInt("muteSound")));
@@ -70,9 +75,7 @@ public class MenuTests
 	[Fact]
 	public void The_toggles_read_back_the_shown_image()
 	{
-		var host = Level(0);
-		host.Run("click setting");
-		host.Wait(1);
+		var host = SettingsOpen();
 		Tagged("check_music").renderer.material.mainTexture = GameObject.Find("Menu").GetComponent<StartGame>().unchkImage;
 
 		host.Run("click check_music");
@@ -82,9 +85,7 @@ public class MenuTests
 	[Fact]
 	public void The_menu_buttons_do_not_answer_while_a_panel_is_open()
 	{
-		var host = Level(0);
-		host.Run("click setting");
-		host.Wait(1);
+		var host = SettingsOpen();
 
 		host.Click(Tagged("developer"));
 		host.Click(Tagged("start"));
