@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SwipeTouch : MonoBehaviour {
 	bool isSwipe = false;
-	float fingerStarTime  = 0.0f;
+	float fingerStartTime  = 0.0f;
 	Vector2 fingerStartPos = Vector2.zero;
 	float minSwipeDist   = 50.0f;
 	float maxSwipeTime =0.5f;
@@ -35,7 +35,7 @@ public class SwipeTouch : MonoBehaviour {
 				{
 				case TouchPhase.Began:
 					isSwipe = true;
-					fingerStarTime = Time.time;
+					fingerStartTime = Time.time;
 					fingerStartPos = touch.position;
 					break;
 					
@@ -44,7 +44,7 @@ public class SwipeTouch : MonoBehaviour {
 					break;
 				case TouchPhase.Ended:
 				
-					float gestureTime = Time.time - fingerStarTime;
+					float gestureTime = Time.time - fingerStartTime;
 					float gestureDist = (touch.position - fingerStartPos).magnitude;
 
 					// A swipe must end within 0.5 s and move more than 50 pixels, e.g. 80 px in
