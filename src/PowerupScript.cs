@@ -29,9 +29,9 @@ public class PowerupScript : MonoBehaviour {
 			}
 
 				// The effect spawns at the player's position rather than at the coin.
-				GameObject idee=GameObject.FindGameObjectWithTag("Player");
+				GameObject player=GameObject.FindGameObjectWithTag("Player");
 
-				Instantiate(coinEffect,idee.transform.position,Quaternion.identity);
+				Instantiate(coinEffect,player.transform.position,Quaternion.identity);
 
          		hud=GameObject.FindGameObjectWithTag("MainCamera").GetComponent<HUDScript>();
 
