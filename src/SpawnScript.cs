@@ -44,46 +44,46 @@ public class SpawnScript : MonoBehaviour
 		// pairs spawns nothing but still reschedules.
 		if (PlayerPrefs.GetString ("themeName") == "Theme1" || PlayerPrefs.GetString ("themeName") == "Theme4") {
 						if (difference.Seconds < 10) {
-								GameObject newRock = Instantiate (obj_forest [UnityEngine.Random.Range (0, obj_forest.Length)], transform.position, Quaternion.identity) as GameObject;
+								Instantiate (obj_forest [UnityEngine.Random.Range (0, obj_forest.Length)], transform.position, Quaternion.identity);
 						} else if (difference.Seconds < 30) {
 								// Enabling a disabled spawner runs its Start on first enable,
 								// which begins its own Spawn loop and disables lanes 1 and 2 again
 								// through its own ground_spawn entries.
 								if (!ground_spawn [1].GetComponent<SpawnScript> ().enabled) {
 										ground_spawn [1].GetComponent<SpawnScript> ().enabled = true;								}
-								GameObject newRock = Instantiate (obj_forest [UnityEngine.Random.Range (0, obj_forest.Length)], transform.position, Quaternion.identity) as GameObject;
+								Instantiate (obj_forest [UnityEngine.Random.Range (0, obj_forest.Length)], transform.position, Quaternion.identity);
 						} else {
 								if (!ground_spawn [2].GetComponent<SpawnScript> ().enabled) {
 										ground_spawn [2].GetComponent<SpawnScript> ().enabled = true;								}
-								GameObject newRock = Instantiate (obj_forest [UnityEngine.Random.Range (0, obj_forest.Length)], transform.position, Quaternion.identity) as GameObject;
+								Instantiate (obj_forest [UnityEngine.Random.Range (0, obj_forest.Length)], transform.position, Quaternion.identity);
 						}
 				}
 		if (PlayerPrefs.GetString ("themeName") == "Theme2" || PlayerPrefs.GetString ("themeName") == "Theme5") {
 						if (difference.Seconds < 10) {
-								GameObject newRock = Instantiate (obj [UnityEngine.Random.Range (0, obj.Length)], transform.position, Quaternion.identity) as GameObject;
+								Instantiate (obj [UnityEngine.Random.Range (0, obj.Length)], transform.position, Quaternion.identity);
 						} else if (difference.Seconds < 30) {
 								if (!ground_spawn [1].GetComponent<SpawnScript> ().enabled) {
 										ground_spawn [1].GetComponent<SpawnScript> ().enabled = true;								}
-								GameObject newRock = Instantiate (obj [UnityEngine.Random.Range (0, obj.Length)], transform.position, Quaternion.identity) as GameObject;
+								Instantiate (obj [UnityEngine.Random.Range (0, obj.Length)], transform.position, Quaternion.identity);
 						} else {
 								if (!ground_spawn [2].GetComponent<SpawnScript> ().enabled) {
 										ground_spawn [2].GetComponent<SpawnScript> ().enabled = true;								}
-								GameObject newRock = Instantiate (obj [UnityEngine.Random.Range (0, obj.Length)], transform.position, Quaternion.identity) as GameObject;
+								Instantiate (obj [UnityEngine.Random.Range (0, obj.Length)], transform.position, Quaternion.identity);
 						}
 				}
 
 				if (PlayerPrefs.GetString ("themeName") == "Theme3" || PlayerPrefs.GetString ("themeName") == "Theme6") {
 						if (difference.Seconds < 10) {
-								GameObject newRock = Instantiate (obj_desert [UnityEngine.Random.Range (0, obj_desert.Length)], transform.position, Quaternion.identity) as GameObject;
+								Instantiate (obj_desert [UnityEngine.Random.Range (0, obj_desert.Length)], transform.position, Quaternion.identity);
 						} else if (difference.Seconds < 30) {
 								if (!ground_spawn [1].GetComponent<SpawnScript> ().enabled) {
 										ground_spawn [1].GetComponent<SpawnScript> ().enabled = true;								}
-								GameObject newRock = Instantiate (obj_desert [UnityEngine.Random.Range (0, obj_desert.Length)], transform.position, Quaternion.identity) as GameObject;
+								Instantiate (obj_desert [UnityEngine.Random.Range (0, obj_desert.Length)], transform.position, Quaternion.identity);
 						} else {
 								if (!ground_spawn [2].GetComponent<SpawnScript> ().enabled) {
 										ground_spawn [2].GetComponent<SpawnScript> ().enabled = true;
 								}
-								GameObject newRock = Instantiate (obj_desert [UnityEngine.Random.Range (0, obj_desert.Length)], transform.position, Quaternion.identity) as GameObject;
+								Instantiate (obj_desert [UnityEngine.Random.Range (0, obj_desert.Length)], transform.position, Quaternion.identity);
 						}
 				}
 		
