@@ -18,7 +18,7 @@ public class ChooseTheme : MonoBehaviour {
 	private bool nextClick;
 
 	public GameObject[] Slides;
-	private DateTime currentTime;
+	private DateTime lastClickTime;
 	private DateTime dateNow;
 
 	// Use this for initialization
@@ -42,7 +42,7 @@ public class ChooseTheme : MonoBehaviour {
 
 		}
 
-		currentTime=DateTime.Now;
+		lastClickTime=DateTime.Now;
 	}
 	
 	// Update is called once per frame
@@ -100,13 +100,13 @@ public class ChooseTheme : MonoBehaviour {
 				// since the cast to int truncates and must exceed 1; clicks closer together than
 				// that are ignored.
 				dateNow=DateTime.Now;
-				TimeSpan elapsedTime=dateNow.Subtract(currentTime);
+				TimeSpan elapsedTime=dateNow.Subtract(lastClickTime);
 
 				// The timer resets whenever the ray hits "next" after the throttle window, even if
 				// no shift follows.
 				if(hit.collider.tag=="next" && (int)elapsedTime.TotalSeconds>1)
 				{
-					currentTime=DateTime.Now;
+					lastClickTime=DateTime.Now;
 
 				if(Input.GetMouseButtonDown (0))
 				{
@@ -268,7 +268,7 @@ public class ChooseTheme : MonoBehaviour {
 
 				if(hit.collider.tag=="prev" && (int)elapsedTime.TotalSeconds>1)
 				{
-					currentTime=DateTime.Now;
+					lastClickTime=DateTime.Now;
 				if(Input.GetMouseButtonDown (0))
 				{
 					GameObject.FindGameObjectWithTag("prev").renderer.material.mainTexture=Prev_btn_hover;
