@@ -39,7 +39,7 @@ public class Host
 	{
 		Engine.Step();
 		if (!realTime) return;
-		long left = 20 - clock.ElapsedMilliseconds;
+		long left = (long)(Engine.frameTime * 1000) - clock.ElapsedMilliseconds;
 		if (left > 0) Thread.Sleep((int)left);
 		clock.Restart();
 	}
